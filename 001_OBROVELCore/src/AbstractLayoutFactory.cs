@@ -1,0 +1,5 @@
+using OBROVEL.Core;
+
+namespace OBROVEL.Core
+{
+}

@@ -1,0 +1,27 @@
+using OBROVEL;
+using OBROVEL.Core;
+
+namespace WinOBROVEL {
+	public class LayoutFactory5: AbstractLayoutFactory {
+		public override Layout Create() {
+			// Blanks take the two bottom corners, (0,4) and (3,4), under three stacked wide
+			// pieces.
+			Layout result = new Layout();
+			result.blankPosition = new BlankPosition(0, 4, 3, 4);
+			result.mediator = _mediator;
+			
+			result.chessmen[0] = new VChessman(0, 1);
+			result.chessmen[1] = new General(1, 0);
+			result.chessmen[2] = new VChessman(3, 1);
+			result.chessmen[3] = new HChessman(1, 2);
+			result.chessmen[4] = new HChessman(1, 3);
+			result.chessmen[5] = new HChessman(1, 4);
+			result.chessmen[6] = new Soldier(0, 0);
+			result.chessmen[7] = new Soldier(3, 0);
+			result.chessmen[8] = new Soldier(0, 3);
+			result.chessmen[9] = new Soldier(3, 3);
+			
+			return result;
+		}
+	}
+}
