@@ -144,6 +144,7 @@ using NUnit.Framework;
             OBROVEL.Core.Layout l = layoutFactory.Create();
             //8字节64位转换测试
             long int64 = l.ToInt64();
+            Assert.AreEqual(577606461035643914, int64);
             //HashCode测试
             int hashCode = l.GetHashCode();
             //输出
@@ -208,7 +209,7 @@ using NUnit.Framework;
             //追溯结果
             steps = t.TraceResult(s5);
             // Each returned step pairs a layout with the move and piece taken from the next node.
-            // The last step carries the final layout, MoveMethod.Get and position -1.
+            // The last step carries the final layout, MoveMethod.Nothingness and position -1.
             Assert.AreEqual(3, steps.Length);
             //验证结果数据的顺序
             Assert.AreEqual(1, steps[0].layout);
@@ -222,7 +223,7 @@ using NUnit.Framework;
             
             Assert.AreEqual(5, steps[2].layout);
             Assert.AreEqual(-1, steps[2].chessmanPosition % 8);
-            Assert.AreEqual(MoveMethod.Get, steps[2].moveMethod);
+            Assert.AreEqual(MoveMethod.Nothingness, steps[2].moveMethod);
 
             //释放变量
             ReleaseAll();
@@ -250,7 +251,7 @@ using NUnit.Framework;
 
             Assert.AreEqual(2, steps[1].layout);
             Assert.AreEqual(4, steps[1].chessmanPosition % 8);
-            Assert.AreEqual(MoveMethod.Lup, steps[1].moveMethod);
+            Assert.AreEqual(MoveMethod.Turning, steps[1].moveMethod);
 
             Assert.AreEqual(4, steps[2].layout);
             Assert.AreEqual(6, steps[2].chessmanPosition % 8);
@@ -258,7 +259,7 @@ using NUnit.Framework;
 
             Assert.AreEqual(6, steps[3].layout);
             Assert.AreEqual(-1, steps[3].chessmanPosition % 8);
-            Assert.AreEqual(MoveMethod.Get, steps[3].moveMethod);
+            Assert.AreEqual(MoveMethod.Nothingness, steps[3].moveMethod);
             //释放变量
             ReleaseAll();
         }
@@ -275,7 +276,7 @@ using NUnit.Framework;
         {
             //初始化数据
             s1 = new OBROVEL.Core.ChessStep();
-            s1.moveMethod = MoveMethod.CutLine;
+            s1.moveMethod = MoveMethod.Nothingness;
             s1.chessmanPosition = 1;
             s1.layout = 1;
             s2 = new OBROVEL.Core.ChessStep();
@@ -287,7 +288,7 @@ using NUnit.Framework;
             s3.chessmanPosition = 3;
             s3.layout = 3;
             s4 = new OBROVEL.Core.ChessStep();
-            s4.moveMethod = MoveMethod.Lup;
+            s4.moveMethod = MoveMethod.Turning;
             s4.chessmanPosition = 4;
             s4.layout = 4;
             s5 = new OBROVEL.Core.ChessStep();

@@ -80,7 +80,7 @@ namespace OBROVEL.TreeList
             MoveMethod tmpMM;
             int bufPos = chessStep.chessmanPosition;
             // The final position has no next move, so it gets the solution marker and position -1.
-            chessStep.moveMethod = MoveMethod.SolutionOfLastMove;
+            chessStep.moveMethod = MoveMethod.Nothingness;
             chessStep.chessmanPosition = -1;
             stack.Push(chessStep);
             // If current is the root, the loop is skipped and the root takes the final step's
