@@ -43,7 +43,6 @@ namespace WinOBROVEL {
 			solve.SetBounds(116, 8, 80, 24);
 			solve.Click += new EventHandler(Solve);
 			
-			stop.Name = "stop";
 			stop.Text = "Stop";
 			stop.Enabled = false;
 			stop.SetBounds(204, 8, 80, 24);
@@ -58,7 +57,6 @@ namespace WinOBROVEL {
 			output.SetBounds(8, 40, 404, 484);
 			output.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			
-			status.Name = "status";
 			status.SetBounds(8, 532, 404, 20);
 			status.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			
