@@ -17,5 +17,9 @@ using NUnit.Framework;
             Assert.AreEqual(false, table.Insert(1L << 28));
             table.Release();
             Assert.AreEqual(true, table.Insert(1L << 28));
+
+            //the low 56 bits all set fold to a sum past the table's 66000 buckets
+            Assert.AreEqual(true, table.Insert((1L << 56) - 1));
+            Assert.AreEqual(false, table.Insert((1L << 56) - 1));
         }
     }

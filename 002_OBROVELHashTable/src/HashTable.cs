@@ -55,10 +55,10 @@ namespace OBROVEL.HashTable
         {
             long mask = 0x3fff;
             int i, sum = 0;
-            // Folds the layout by summing its 14-bit chunks.
+            // Folds the layout by summing its 14-bit chunks, then wraps the sum into the table.
             for (i = 0; i <= 5; ++i)
                 sum += (int)((layout & (mask << i * 14)) >> i * 14);
-            return sum;
+            return sum % HashTableCapacity;
         }
 
         protected class Node
