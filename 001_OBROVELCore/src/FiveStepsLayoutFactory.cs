@@ -1,5 +1,0 @@
-using OBROVEL.Core;
-
-namespace OBROVEL.Core
-{  
-}
