@@ -706,12 +706,12 @@ using NUnit.Framework;
                 y = steps[i].chessmanPosition / 8;
                 p = x + y * 4;
 
-                OBROVEL_Helper.ShowLayout((long)steps[i].layout, p);
+                OBROVEL_Helper.ShowLayout(steps[i].layout, p);
                 System.Console.WriteLine("Move ({0},{1}) {2}", x, y, steps[i].moveMethod);
                 System.Console.WriteLine();
             }
             System.Console.WriteLine("Got the Answer!");
-            OBROVEL_Helper.ShowLayout( (long)steps[steps.Length - 1].layout, -1);
+            OBROVEL_Helper.ShowLayout(steps[steps.Length - 1].layout, -1);
         }
 
         //处理已经进行的回合数

@@ -23,8 +23,7 @@ namespace OBROVEL.HashTable
         public bool Insert(long layout)
         {
             // The bucket's head node is the list start, so an empty bucket needs no special case.
-            var idx = ToHashCode(layout);
-            var list = _hashTable[idx];
+            var list = _hashTable[ToHashCode(layout)];
 
             while (list.link != null)
             {
@@ -36,8 +35,7 @@ namespace OBROVEL.HashTable
             }
 
             // Reaching the end without a match means the position is new, so it is appended last.
-            var p = new Node(layout);
-            list.link = p;
+            list.link = new Node(layout);
             return true;
         }
 

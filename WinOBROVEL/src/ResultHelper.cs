@@ -39,7 +39,7 @@ namespace WinOBROVEL {
 				long mask = FULL << i * 3;
 				int type = (int)((n & mask) >> i * 3);
 				int x = i % 4;
-				int y = (int)i / 4;
+				int y = i / 4;
 				string l, r;
 				if (i == p) {
 					l = "(";
