@@ -56,8 +56,6 @@ namespace OBROVEL.TreeList
                 temp.parentNode = current;
                 end.link = temp;
                 end = temp;
-                end.link = temp;
-                end = temp;
             }
             count++;
         }
