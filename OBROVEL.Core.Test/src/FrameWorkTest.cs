@@ -158,21 +158,21 @@ using NUnit.Framework;
         //二进制编码格式化转换
         public string ByteArrayToBinaryString(byte[] buff)
         {
-            System.Text.StringBuilder hexString = new System.Text.StringBuilder(buff.Length);
+            System.Text.StringBuilder binaryString = new System.Text.StringBuilder(buff.Length);
             // Writing from the last byte to the first prints the most significant byte first for
             // little-endian BitConverter output.
             for (int i = buff.Length - 1; i >= 0; i--)
             {
-                hexString.Append(HexToBinary(buff[i])+"-");
+                binaryString.Append(ByteToBinary(buff[i])+"-");
             }
             // This drops the separator left after the last group. An empty buffer would make the
             // index -1 and throw.
-            hexString.Remove(hexString.Length - 1, 1);
-            return hexString.ToString();
+            binaryString.Remove(binaryString.Length - 1, 1);
+            return binaryString.ToString();
         }
 
         //十进制到二进制的转换算法
-        private static string HexToBinary(byte b)
+        private static string ByteToBinary(byte b)
         {
             // Remainders are prepended, then the string is left-padded and cut to 8 characters.
             // For example, 5 gives "101" and then "00000101".
@@ -330,8 +330,7 @@ using NUnit.Framework;
         /// </summary>
         public static void ShowLayout(long n, int p)
         {
-            // Both grids are indexed [x, y] (column, row), even though the loop names below read
-            // the other way. The print loop depends on this order.
+            // Both grids are indexed [x, y] (column, row). The print loop depends on this order.
             string[,] mapScreen = new string[4, 5];
             int[,] mapMark = new int[4, 5];
 
@@ -351,11 +350,11 @@ using NUnit.Framework;
             long maskNumber = 7; //0000000000000111
 
             //初始化显示区域
-            for (int ShowY = 0; ShowY < 4; ShowY++)
+            for (int ShowX = 0; ShowX < 4; ShowX++)
             {
-                for (int ShowX = 0; ShowX < 5; ShowX++)
+                for (int ShowY = 0; ShowY < 5; ShowY++)
                 {
-                    mapScreen[ShowY, ShowX] = "   ";
+                    mapScreen[ShowX, ShowY] = "   ";
                 }
             }
             // Each of the 20 cells takes 3 bits, row by row with 4 cells per row, so 60 of the 64
@@ -363,45 +362,45 @@ using NUnit.Framework;
             for (int i = 0; i < 20; i++)
             {
                 long mask = maskNumber << (i * 3);
-                int n2 = (int)((n & mask) >> (i * 3));
+                int type = (int)((n & mask) >> (i * 3));
                 int x = i % 4;
                 int y = i / 4;
-                string temp1, temp2;
+                string left, right;
                 if (i == p)
                 {
-                    temp1 = "(";
-                    temp2 = ")";
+                    left = "(";
+                    right = ")";
                 }
                 else
                 {
-                    temp1 = " ";
-                    temp2 = " ";
+                    left = " ";
+                    right = " ";
                 }
                 // Codes are read as 1 = G (2x2), 2 = V (1 wide, 2 tall), 3 = H (2 wide, 1 tall)
                 // and 4 = S (1x1). 0 and any other value draw nothing. Each piece is drawn from
                 // the cell whose code it holds, and that cell is taken as its top-left corner.
-                switch (n2)
+                switch (type)
                 {
                     case 0:
                         break;
                     case 1:
                         {
-                            MarkAPosition(x, y, mapScreen, mapMark, temp1 + "G" + temp2, MapLine, MapSplitLine);
+                            MarkGPosition(x, y, mapScreen, mapMark, left + "G" + right, MapLine, MapSplitLine);
                         }
                         break;
                     case 2:
                         {
-                            MarkVPosition(x, y, mapScreen, mapMark, temp1 + "V" + temp2, MapLine, MapSplitLine);
+                            MarkVPosition(x, y, mapScreen, mapMark, left + "V" + right, MapLine, MapSplitLine);
                         }
                         break;
                     case 3:
                         {
-                            MarkHPosition(x, y, mapScreen, mapMark, temp1 + "H" + temp2, MapLine, MapSplitLine);
+                            MarkHPosition(x, y, mapScreen, mapMark, left + "H" + right, MapLine, MapSplitLine);
                         }
                         break;
                     case 4:
                         {
-                            MarkSPosition(x, y, mapScreen, mapMark, temp1 + "S" + temp2, MapLine, MapSplitLine);
+                            MarkSPosition(x, y, mapScreen, mapMark, left + "S" + right, MapLine, MapSplitLine);
                         }
                         break;
                 }
@@ -429,17 +428,17 @@ using NUnit.Framework;
         /// </summary>
         public static string ByteArrayToBinaryString(byte[] buff)
         {
-            System.Text.StringBuilder hexString = new System.Text.StringBuilder(buff.Length);
+            System.Text.StringBuilder binaryString = new System.Text.StringBuilder(buff.Length);
             for (int i = buff.Length - 1; i >= 0; i--)
             {
-                hexString.Append(HexToBinary(buff[i]) + "-");
+                binaryString.Append(ByteToBinary(buff[i]) + "-");
             }
-            hexString.Remove(hexString.Length - 1, 1);
-            return hexString.ToString();
+            binaryString.Remove(binaryString.Length - 1, 1);
+            return binaryString.ToString();
         }
 
         //十进制到二进制的转换算法
-        private static string HexToBinary(byte b)
+        private static string ByteToBinary(byte b)
         {
             // Remainders are prepended, then the string is left-padded and cut to 8 characters.
             // For example, 5 gives "101" and then "00000101".
@@ -455,7 +454,7 @@ using NUnit.Framework;
             return bin.Substring(bin.Length - 8);
         }
 
-        static void MarkAPosition(int x, int y, string[,] map, int[,] mark, string c, string[] line, string[] split)
+        static void MarkGPosition(int x, int y, string[,] map, int[,] mark, string c, string[] line, string[] split)
         {
             map[x, y] = c;
             map[x + 1, y + 1] = c;

@@ -86,16 +86,16 @@ namespace OBROVEL.Core
 		public long ToInt64()
 		{
 			long _layout = 0;
-			long temp1,temp2;
+			long type,cell;
 			for(int i=0;i<10;i++)
 			{
-				temp1 = (int)_chessmen[i].chessmanType;
+				type = (int)_chessmen[i].chessmanType;
 				// This converts row*8+column into row*4+column, a cell index from 0 to 19.
 				// Example: 25 becomes 25-3*4 = 13.
-				temp2 = _chessmen[i].position - ((_chessmen[i].position)/8)*4;
+				cell = _chessmen[i].position - ((_chessmen[i].position)/8)*4;
 				// Only a piece's top-left cell gets its 3-bit type code, and the other covered
 				// cells stay 0. Cell 19 ends at bit 59, so the value fits in a long.
-				_layout += temp1<<((int)(3*temp2));
+				_layout += type<<((int)(3*cell));
 			}
 
 			return _layout;

@@ -53,7 +53,7 @@ namespace WinOBROVEL {
 					case 0:
 						continue;
 					case 1:
-						MarkAPosition(x, y, map, mark, l + "G" + r, line, split);
+						MarkGPosition(x, y, map, mark, l + "G" + r, line, split);
 						break;
 					case 2:
 						MarkVPosition(x, y, map, mark, l + "V" + r, line, split);
@@ -85,7 +85,7 @@ namespace WinOBROVEL {
 			}
 		}
 		
-		static void MarkAPosition(int x, int y, string[,] map, int[,] mark, string c,
+		static void MarkGPosition(int x, int y, string[,] map, int[,] mark, string c,
 								string[] line, string[] split) {
 			map[x, y] = c;
 			map[x + 1, y + 1] = c;
